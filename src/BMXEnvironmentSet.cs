@@ -387,9 +387,9 @@ public static class BMXEnvironmentSet
             }
 
             // Reached when a lake cannot start because the next cell is not straight; the section
-            // falls back to Grass.
+            // falls back to Grass and a grass tile is placed.
             currentParkSection = ParkSection.Grass;
-            return PavementTiles[UnityEngine.Random.Range(0, GrassTiles.Length)];
+            return GrassTiles[UnityEngine.Random.Range(0, GrassTiles.Length)];
         }
 
 

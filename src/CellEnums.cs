@@ -32,7 +32,7 @@ public enum enCellTheme
 
 public enum enCellSubTheme
 {
-	Default,
+	None,
 	City,
 	Park,
 	Tutorial

@@ -81,6 +81,12 @@ public class MenuShop : IMenu
             PowerupItems[i].PurchaseItem += PurchaseItem;
             PowerupItems[i].SetPriceAndDescription();
         }
+
+        for (int i = 0; i < ResourceItems.Length; i++)
+        {
+            ResourceItems[i].BuyButton.OnClick += ResourceItems[i].BuyButtonOnClick;
+            ResourceItems[i].SetPriceAndDescription();
+        }
 	}
 
     /// <summary>
@@ -125,6 +131,7 @@ public class MenuShop : IMenu
 
     private void PurchaseInApp(int inappType)
     {
+        AVInAppStore.Purchase(AVAppConstants.InAppPurchases[inappType].Id);
     }
 
     /// <summary>
@@ -317,6 +324,7 @@ public class MenuShop : IMenu
 
     void RestorePurchaseOnClick()
     {
+        AVInAppStore.RestorePurchases();
     }
 
     void FreeCoinGemsOnClick()
@@ -361,6 +369,8 @@ public class MenuShop : IMenu
 
     void InAppsOnClick()
     {
+		PowerupScroll.SetActive (false);
+		InAppScroll.SetActive (true);
     }
 	
     public override void Hide()

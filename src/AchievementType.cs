@@ -1,0 +1,5 @@
+// What an achievement counts.
+public enum AchievementType {
+	BuyConsumable,
+	UpgradePowerup
+}

@@ -1,0 +1,6 @@
+// What a mission counts.
+public enum MissionType {
+	UseHelmet,
+	PurchaseAnItem,
+	CollectCoinsWithGlider
+}

@@ -1,0 +1,4 @@
+// Stand-in for the NGUI plug-in: the tiled sprite.
+public class UITiledSprite : UISprite
+{
+}
