@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -19,20 +21,41 @@ public static class Scene
 		Add<AnimationSpeedController>(root, "AnimationSpeed");
 		Add<GameCoinManager>(root, "Coins");
 
-		// The UI root and the menus
+		// The UI root and the menus. The menus come before their manager in the scene, so their
+		// Start runs before the manager's Start hides them.
 		GameObject ui = new GameObject("UI Root");
 		ui.transform.SetParent(root.transform, false);
 		ui.AddComponent<NGUIResolutionManager>();
-		NMenuManager manager = ui.AddComponent<NMenuManager>();
-		manager.m_MenuPause = Sized<MenuPause>(ui, "Pause", p => p.MissionTabs = new MissionTabObject[3]);
-		manager.m_MenuDailyTask = Sized<MenuDailyTask>(ui, "DailyTask", d => d.TaskPanels = new MenuDailyTask.TaskPanel[PlayerData.DailyRewards.Length]);
-		manager.m_MenuShop = Sized<MenuShop>(ui, "Shop", s =>
+		List<FieldInfo> menuFields = new List<FieldInfo>();
+		List<IMenu> menus = new List<IMenu>();
+		foreach (FieldInfo field in typeof(NMenuManager).GetFields())
 		{
-			s.ConsumableItems = new MenuShop.ShopConsumable[4];
-			s.PowerupItems = new MenuShop.ShopPowerup[4];
-			s.InAppItems = new MenuShop.InAppItem[9];
-			s.ResourceItems = new MenuShop.ResourceItem[2];
-		});
+			if (typeof(IMenu).IsAssignableFrom(field.FieldType))
+			{
+				GameObject go = new GameObject(field.Name);
+				go.transform.SetParent(ui.transform, false);
+				menuFields.Add(field);
+				menus.Add((IMenu)go.AddComponent(field.FieldType));
+			}
+		}
+		GameObject menuObject = new GameObject("Menus");
+		menuObject.transform.SetParent(ui.transform, false);
+		NMenuManager manager = menuObject.AddComponent<NMenuManager>();
+		for (int i = 0; i < menus.Count; i++)
+		{
+			menuFields[i].SetValue(manager, menus[i]);
+			menus[i].transform.SetParent(menuObject.transform, false);
+		}
+		manager.m_MenuPause.MissionTabs = new MissionTabObject[3];
+		manager.m_MenuDailyTask.TaskPanels = new MenuDailyTask.TaskPanel[PlayerData.DailyRewards.Length];
+		manager.m_MenuShop.ConsumableItems = new MenuShop.ShopConsumable[4];
+		manager.m_MenuShop.PowerupItems = new MenuShop.ShopPowerup[4];
+		manager.m_MenuShop.InAppItems = new MenuShop.InAppItem[9];
+		manager.m_MenuShop.ResourceItems = new MenuShop.ResourceItem[2];
+		foreach (IMenu menu in menus)
+		{
+			Engine.Fill(menu);
+		}
 		Engine.Fill(manager);
 
 		foreach (MissionTabObject tab in manager.m_MenuPause.MissionTabs)
@@ -105,17 +128,6 @@ public static class Scene
 		T component = go.AddComponent<T>();
 		Engine.Fill(component);
 		return component;
-	}
-
-	// A menu whose arrays get their scene sizes before it is filled
-	static T Sized<T>(GameObject parent, string name, System.Action<T> size) where T : IMenu
-	{
-		GameObject go = new GameObject(name);
-		go.transform.SetParent(parent.transform, false);
-		T menu = go.AddComponent<T>();
-		size(menu);
-		Engine.Fill(menu);
-		return menu;
 	}
 
 	static void Under(Component button, GameObject parent)

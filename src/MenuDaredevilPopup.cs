@@ -6,7 +6,7 @@ public class MenuDaredevilPopup : IMenu
     public tk2dUIItem CloseButton;
     public tk2dUIItem BuyButton;
     public GameObject Holder;
-    Vector3 startScale;
+    Vector3 startScale = new Vector3(1,1,1);
     bool isAnimating = false;
     bool isShowing = false;
     /// <summary>

@@ -37,13 +37,10 @@ public class NMenuManager : MonoBehaviour
 
 	private List<IMenu> m_MenuStack = new List<IMenu>();
 
+	// The saved player is loaded before any menu starts
 	void Awake()
 	{
 		Manager = this;
-	}
-
-	void Start()
-	{
 		PlayerData.Load();
 		GameData.CoinsToSpend = PlayerData.Coins;
 		GameData.GemsToSpend = PlayerData.Gems;
@@ -56,7 +53,10 @@ public class NMenuManager : MonoBehaviour
 		GameData.ScoreDoublerLevel = PlayerData.ScoreDoubler;
 		GameData.BestScore = PlayerData.BestScore;
 		GameData.GameState = GameState.MainMenu;
+	}
 
+	void Start()
+	{
 		foreach (IMenu menu in GetComponentsInChildren<IMenu>(true))
 		{
 			menu.gameObject.SetActive(false);
@@ -215,7 +215,7 @@ public class NMenuManager : MonoBehaviour
 
 	public void UpdateCoinDisplay()
 	{
-		m_MenuPlay.CoinLabel.text = GameData.CoinHUDString;
+		m_MenuPlay.CoinLabel.text = GameData.CoinsCollectedOnRun.ToString();
 	}
 
 	public void CloseResurrectionWhiteBack()

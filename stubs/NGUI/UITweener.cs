@@ -36,7 +36,8 @@ public abstract class UITweener : MonoBehaviour
 	{
 		float step = duration > 0f ? Time.deltaTime / duration : 1f;
 		mFactor += mForward ? step : -step;
-		if (mForward ? mFactor >= 1f : mFactor <= 0f)
+		// A small margin absorbs float drift, so e.g. 3 frames of 0.1 s end a 0.3 s tween.
+		if (mForward ? mFactor >= 1f - 1e-5f : mFactor <= 1e-5f)
 		{
 			mFactor = mForward ? 1f : 0f;
 			OnUpdate(mFactor);

@@ -95,7 +95,9 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
+		[SerializeField] float m_Volume = 1f;
+		// Kept between 0 and 1, as the engine does
+		public float volume { get { return m_Volume; } set { m_Volume = Mathf.Clamp01(value); } }
 		public float pitch = 1f;
 		public bool loop;
 		public bool mute;
