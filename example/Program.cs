@@ -100,7 +100,7 @@ public static class Program
 	static void Print(NMenuManager manager)
 	{
 		IMenu top = manager.CurrentMenu;
-		Console.WriteLine("Menu: " + (top == null ? "none" : top.GetType().Name));
+		Console.WriteLine("Menu: " + (top == null ? "none" : top.GetType().Name + " (" + top.name + ")"));
 		if (top != null)
 		{
 			foreach (tk2dTextMesh text in top.GetComponentsInChildren<tk2dTextMesh>())
