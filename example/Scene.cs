@@ -16,7 +16,7 @@ public static class Scene
 		// The run
 		csGranRun run = Add<csGranRun>(root, "GranRun");
 		Add<GamePlayer>(root, "Player");
-		GameAudioController audio = Add<GameAudioController>(root, "GameAudio");
+		Add<GameAudioController>(root, "GameAudio");
 		Add<AudioManager>(root, "Audio");
 		Add<AnimationSpeedController>(root, "AnimationSpeed");
 		Add<GameCoinManager>(root, "Coins");

@@ -26,7 +26,6 @@ namespace UnityEngine
 
 		public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
 
-		public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
 
 		public T GetComponentInChildren<T>(bool includeInactive = false)
 		{

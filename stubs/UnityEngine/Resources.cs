@@ -8,11 +8,6 @@ namespace UnityEngine
 	{
 		public static Object Load(string path) => Load(path, typeof(Object));
 
-		public static T Load<T>(string path) where T : Object
-		{
-			return Load(path, typeof(T)) as T;
-		}
-
 		// Reads Resources/<path>.prefab beside the program: one component type name per line.
 		public static Object Load(string path, Type systemTypeInstance)
 		{

@@ -36,10 +36,6 @@ namespace UnityEngine
 			set { SetParent(value, true); }
 		}
 
-		public Transform root => m_Parent == null ? this : m_Parent.root;
-
-		public int childCount => m_Children.Count;
-
 		public Transform GetChild(int index) => m_Children[index];
 
 		public IEnumerator GetEnumerator() => m_Children.ToArray().GetEnumerator();
