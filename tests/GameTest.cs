@@ -77,6 +77,16 @@ public abstract class GameTest : IDisposable
 		Run(1f);
 	}
 
+	// The countdowns to midnight draw only when their seconds differ from 0, which they don't
+	// while the clock's seconds are at 59: keep the first frames off that second
+	protected static void AwayFromTheMinute()
+	{
+		while (DateTime.Now.Second >= 58)
+		{
+			System.Threading.Thread.Sleep(100);
+		}
+	}
+
 	// Sets the saved balances before the start loads them
 	protected static void Save(int coins, int gems)
 	{

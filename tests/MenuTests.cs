@@ -36,6 +36,7 @@ public class MenuTests : GameTest
 		SetDaily(Today, "bmx", "bm", 3, Today - 1);
 		StartGame();
 		MenuDailyTask daily = Manager.m_MenuDailyTask;
+		AwayFromTheMinute();
 		Open(daily);
 		TimeSpan left = TimeSpan.Parse(daily.TimeRemainingLabel.text);
 		Assert.Matches(@"^\d\d:\d\d:\d\d$", daily.TimeRemainingLabel.text);

@@ -107,6 +107,7 @@ public class PlayTests : GameTest
 		MenuPause pause = Manager.m_MenuPause;
 		StartRun();
 		AudioManager.Manager.Music.Play();
+		AwayFromTheMinute();
 		Back();
 		Assert.Same(pause, Manager.CurrentMenu);
 		Assert.Equal(GameState.Pause, GameData.GameState);
