@@ -16,7 +16,7 @@ public class MenuPlay : IMenu
 	public override void Show()
 	{
 		base.Show();
-		CoinLabel.text = GameData.CoinHUDString;
+		CoinLabel.text = GameData.CoinsCollectedOnRun.ToString();
 		CountdownLabel.gameObject.SetActive(false);
 	}
 

@@ -12,7 +12,7 @@ public class MissionTabObject : MonoBehaviour {
 	public bool IsAnimating { get; private set; }
 
 	public void UpdateWithMission(Mission mission, bool showSkip) {
-		bool complete = mission.Progress >= mission.Goal;
+		bool complete = mission.IsComplete;
 		DescriptionText.text = mission.Description;
 		ProgressText.text = mission.Progress + "/" + mission.Goal;
 		for(int i = 0; i < Stars.Length; i++) {
