@@ -37,6 +37,11 @@ public abstract class GameTest : IDisposable
 		GameData.TutorialSpeed = 1f;
 		GameData.CurrentSubTheme = enCellSubTheme.City;
 		GameData.ResetRun();
+		// No store price until a test gives one
+		foreach (AVAppConstants.InAppPurchase purchase in AVAppConstants.InAppPurchases)
+		{
+			purchase.Price = string.Empty;
+		}
 	}
 
 	/// <summary>

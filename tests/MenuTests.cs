@@ -141,35 +141,28 @@ public class MenuTests : GameTest
 	{
 		AVAppConstants.InAppPurchase pack = AVAppConstants.InAppPurchases[9];
 		pack.Price = "$9.99";
-		try
-		{
-			StartGame();
-			MenuShop shop = Manager.m_MenuShop;
-			MenuDaredevilPopup popup = Manager.m_MenuDaredevilPopup;
-			Tap(Manager.m_MenuMain.Shop);
-			Tap(shop.InApps);
-			Tap(shop.ResourceItems[0].BuyButton);
-			Assert.Same(popup, Manager.CurrentMenu);
-			Assert.Equal("$9.99", popup.PriceFront.text);
-			Assert.Equal("$9.99", popup.PriceBack.text);
-			Assert.Equal(Vector3.one, popup.Holder.transform.localScale);
+		StartGame();
+		MenuShop shop = Manager.m_MenuShop;
+		MenuDaredevilPopup popup = Manager.m_MenuDaredevilPopup;
+		Tap(Manager.m_MenuMain.Shop);
+		Tap(shop.InApps);
+		Tap(shop.ResourceItems[0].BuyButton);
+		Assert.Same(popup, Manager.CurrentMenu);
+		Assert.Equal("$9.99", popup.PriceFront.text);
+		Assert.Equal("$9.99", popup.PriceBack.text);
+		Assert.Equal(Vector3.one, popup.Holder.transform.localScale);
 
-			Tap(popup.BuyButton);
-			Assert.Contains("Resource Pack|Buy||1", GoogleAnalytics.Instance.Events);
-			Assert.Same(popup, Manager.CurrentMenu);
+		Tap(popup.BuyButton);
+		Assert.Contains("Resource Pack|Buy||1", GoogleAnalytics.Instance.Events);
+		Assert.Same(popup, Manager.CurrentMenu);
 
-			popup.CloseButton.Tap();
-			Run(0.15f);
-			Assert.Same(popup, Manager.CurrentMenu);
-			Run(0.3f);
-			Assert.Equal(Vector3.zero, popup.Holder.transform.localScale);
-			Assert.Same(shop, Manager.CurrentMenu);
-			Assert.False(popup.IsPanelShowing());
-		}
-		finally
-		{
-			pack.Price = string.Empty;
-		}
+		popup.CloseButton.Tap();
+		Run(0.15f);
+		Assert.Same(popup, Manager.CurrentMenu);
+		Run(0.3f);
+		Assert.Equal(Vector3.zero, popup.Holder.transform.localScale);
+		Assert.Same(shop, Manager.CurrentMenu);
+		Assert.False(popup.IsPanelShowing());
 	}
 
 	// Job 12 rule: with no store price the labels keep their text

@@ -311,41 +311,34 @@ public class PlayTests : GameTest
 	{
 		AVAppConstants.InAppPurchase bundle = AVAppConstants.InAppPurchases[10];
 		bundle.Price = "$4.99";
-		try
+		SantaToken.Instance.CurrentTokens = 7;
+		StartGame();
+		MenuSantaPopup popup = Manager.m_MenuSantaPopup;
+		Manager.ShowMenu(popup, true);
+		Run(0.5f);
+		DateTime today = DateTime.Today;
+		DateTime christmas = new DateTime(today.Year, 12, 25);
+		if (christmas < today)
 		{
-			SantaToken.Instance.CurrentTokens = 7;
-			StartGame();
-			MenuSantaPopup popup = Manager.m_MenuSantaPopup;
-			Manager.ShowMenu(popup, true);
-			Run(0.5f);
-			DateTime today = DateTime.Today;
-			DateTime christmas = new DateTime(today.Year, 12, 25);
-			if (christmas < today)
-			{
-				christmas = christmas.AddYears(1);
-			}
-			Assert.Equal("$4.99", popup.PriceFront.text);
-			Assert.Equal("7/25", popup.BoxAmountFront.text);
-			Assert.Equal("ONLY " + (christmas - today).Days + " DAYS REMAINING!", popup.TimeRemainFront.text);
-			Assert.Equal(Vector3.one, popup.Holder.transform.localScale);
-
-			Tap(popup.BuyButton);
-			Assert.Contains("Santa|Buy||1", GoogleAnalytics.Instance.Events);
-			Assert.Same(popup, Manager.CurrentMenu);
-			Tap(popup.CloseButton);
-			Assert.Same(Manager.m_MenuMain, Manager.CurrentMenu);
-			Assert.False(popup.IsPanelShowing());
-
-			Manager.ShowMenu(popup, true);
-			Run(0.5f);
-			AVInAppStore.ReportPurchase(bundle.Id);
-			Run(0.5f);
-			Assert.Same(Manager.m_MenuMain, Manager.CurrentMenu);
-			Assert.False(popup.IsPanelShowing());
+			christmas = christmas.AddYears(1);
 		}
-		finally
-		{
-			bundle.Price = string.Empty;
-		}
+		Assert.Equal("$4.99", popup.PriceFront.text);
+		Assert.Equal("7/25", popup.BoxAmountFront.text);
+		Assert.Equal("ONLY " + (christmas - today).Days + " DAYS REMAINING!", popup.TimeRemainFront.text);
+		Assert.Equal(Vector3.one, popup.Holder.transform.localScale);
+
+		Tap(popup.BuyButton);
+		Assert.Contains("Santa|Buy||1", GoogleAnalytics.Instance.Events);
+		Assert.Same(popup, Manager.CurrentMenu);
+		Tap(popup.CloseButton);
+		Assert.Same(Manager.m_MenuMain, Manager.CurrentMenu);
+		Assert.False(popup.IsPanelShowing());
+
+		Manager.ShowMenu(popup, true);
+		Run(0.5f);
+		AVInAppStore.ReportPurchase(bundle.Id);
+		Run(0.5f);
+		Assert.Same(Manager.m_MenuMain, Manager.CurrentMenu);
+		Assert.False(popup.IsPanelShowing());
 	}
 }
