@@ -37,10 +37,6 @@ namespace UnityEngine
 			return m_GameObject.GetComponentsInChildren<T>(includeInactive);
 		}
 
-		public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
-
-		public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
-
 		// Awake (first time) then OnEnable, when the object is live.
 		internal void Activate()
 		{

@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: GameObject (components, activation, destruction, messages).
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -178,31 +177,11 @@ namespace UnityEngine
 			return list.ToArray();
 		}
 
-		public void SendMessage(string methodName) => Send(methodName, false, null);
-
-		public void SendMessage(string methodName, object value) => Send(methodName, true, value);
-
-		void Send(string methodName, bool hasValue, object value)
+		// Calls the method on every component that has one
+		public void SendMessage(string methodName)
 		{
 			foreach (Component c in m_Components.ToArray())
-			{
-				MethodInfo method = null;
-				for (Type t = c.GetType(); t != null && method == null; t = t.BaseType)
-				{
-					foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					{
-						int count = m.GetParameters().Length;
-						if (m.Name == methodName && (count == 0 || (count == 1 && hasValue)))
-						{
-							method = m;
-							if (count == 1)
-								break;
-						}
-					}
-				}
-				if (method != null)
-					Engine.Invoke(c, method, method.GetParameters().Length == 1 ? new[] { value } : null);
-			}
+				Engine.Call(c, methodName);
 		}
 
 		internal void DestroyHierarchy()
