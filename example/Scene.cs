@@ -17,7 +17,10 @@ public static class Scene
 		csGranRun run = Add<csGranRun>(root, "GranRun");
 		Add<GamePlayer>(root, "Player");
 		Add<GameAudioController>(root, "GameAudio");
-		Add<AudioManager>(root, "Audio");
+		AudioManager audio = Add<AudioManager>(root, "Audio");
+		// The music source loops and plays on awake
+		audio.Music.loop = true;
+		audio.Music.Play();
 		Add<AnimationSpeedController>(root, "AnimationSpeed");
 		Add<GameCoinManager>(root, "Coins");
 
@@ -62,6 +65,7 @@ public static class Scene
 		{
 			tab.Stars = new GameObject[] { new GameObject("Star") };
 			tab.Stars[0].transform.SetParent(tab.transform, false);
+			tab.SkipMissionButton.name = tab.name + ".SkipMissionButton";
 		}
 		MenuShop shop = manager.m_MenuShop;
 		MenuShop.ItemType[] consumables = { MenuShop.ItemType.SuperBoost, MenuShop.ItemType.Helmet, MenuShop.ItemType.BonusBlast, MenuShop.ItemType.MysteryCard };
@@ -108,6 +112,14 @@ public static class Scene
 		Under(pause.HomeButton, pause.HomeObject);
 		Under(pause.ShopButton, pause.ShopObject);
 		Under(pause.SettingsButton, pause.SettingsObject);
+		MenuFreeCoinGem free = manager.m_MenuFreeCoinGem;
+		Under(free.LikeFacebook, free.FacebookHolder);
+		Under(free.LikeTwitter, free.TwitterHolder);
+		Under(free.WatchVideo, free.VideoAdHolder);
+		MenuResurrection revive = manager.m_MenuResurrection;
+		Under(revive.ButtonSaveMe, revive.GemButton);
+		Under(revive.ButtonTutorial, revive.TutorialButton);
+		Under(revive.ButtonVideo, revive.VideoButton);
 
 		// One rider manager serves the run and the high-score menu
 		manager.m_MenuHighScore.CharacterBikeManager = run.CharacterBikeManager;

@@ -62,10 +62,11 @@ public abstract class GameTest : IDisposable
 		}
 	}
 
-	// A tap, then a second for the menus' slides
+	// A tap on a button the player can see, then a second for the menus' slides
 	protected static void Tap(tk2dUIItem button)
 	{
-		button.Tap();
+		if (button.gameObject.activeInHierarchy)
+			button.Tap();
 		Run(1f);
 	}
 

@@ -287,7 +287,7 @@ public class MenuTests : GameTest
 		Assert.False(free.IsPanelShowing());
 	}
 
-	// Job 15 rule: each like pays once: reopened, the liked buttons stay hidden; a like while a
+	// Job 15 rule: each like pays once, tapped again or reopened, its button hidden; a like while a
 	// reward dialog is open pays without a second dialog
 	[Fact]
 	public void FreeCoinsLikesPayOnce()
@@ -298,12 +298,14 @@ public class MenuTests : GameTest
 		Tap(Manager.m_MenuShop.FreeCoinGems);
 		Tap(free.LikeFacebook);
 		Tap(free.LikeTwitter);
+		Tap(free.LikeFacebook);
 		Assert.Equal(1500, GameData.CoinsToSpend);
 		Answer(AVMsgBoxResponse.OK);
 		Assert.False(AVMsgBox.IsShowingDialog());
 		Back();
 		Tap(Manager.m_MenuShop.FreeCoinGems);
 		Assert.Same(free, Manager.CurrentMenu);
+		Tap(free.LikeTwitter);
 		Assert.False(free.FacebookHolder.activeSelf);
 		Assert.False(free.TwitterHolder.activeSelf);
 		Assert.Equal("1,500", free.CurrentCoins.text);

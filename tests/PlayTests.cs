@@ -106,7 +106,6 @@ public class PlayTests : GameTest
 		StartGame();
 		MenuPause pause = Manager.m_MenuPause;
 		StartRun();
-		AudioManager.Manager.Music.Play();
 		AwayFromTheMinute();
 		Back();
 		Assert.Same(pause, Manager.CurrentMenu);
@@ -261,6 +260,8 @@ public class PlayTests : GameTest
 		Assert.True(menu.GemButton.activeSelf);
 		Assert.False(menu.TutorialButton.activeSelf);
 		Assert.Equal("1", menu.GemsCostTextFront.text);
+		Tap(menu.ButtonTutorial);
+		Assert.Same(menu, Manager.CurrentMenu);
 		Tap(menu.ButtonSaveMe);
 		Assert.Equal(9, GameData.GemsToSpend);
 		Assert.Same(Manager.m_MenuPlay, Manager.CurrentMenu);
