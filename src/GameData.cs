@@ -42,7 +42,7 @@ public static class GameData
 	public static int ScoreDoublerLevel;
 
 	public static float HelmetTimeRemaining;
-	public static bool CanUseHelmet = true;
+	public static bool CanUseHelmet;
 	public static bool WatchingVid;
 	public static bool JustShownAd;
 
@@ -84,7 +84,6 @@ public static class GameData
 		HitHighscore = false;
 		BoughtResurrectionsThisRun = 0;
 		HelmetTimeRemaining = 0f;
-		CanUseHelmet = true;
 	}
 }
 

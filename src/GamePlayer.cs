@@ -33,12 +33,13 @@ public class GamePlayer : MonoBehaviour
 	}
 
 	/// <summary>
-	/// No resurrection was taken: the run ends and the death menu shows.
+	/// No resurrection was taken: the run ends and the post-run popup shows, which goes on to the
+	/// high-score or the death menu.
 	/// </summary>
 	public void SendToDeathMenu()
 	{
 		GamePlayerPlayerState = PlayerState.Dead;
 		NMenuManager.Manager.EndGame();
-		NMenuManager.Manager.OnDeathMenuShow(false);
+		NMenuManager.Manager.ShowMenu(NMenuManager.Manager.m_MenuFacebookPopup);
 	}
 }

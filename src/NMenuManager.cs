@@ -185,12 +185,13 @@ public class NMenuManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Ends the run: banks its coins and keeps the best score.
+	/// Ends the run: banks its coins, keeps the helmets left and the best score.
 	/// </summary>
 	public void EndGame()
 	{
 		GameData.CoinsToSpend += GameData.CoinsCollectedOnRun;
 		PlayerData.Coins = GameData.CoinsToSpend;
+		PlayerData.Helmet = GameData.HelmetQuantity;
 		if (GameData.ScoreOnRun > GameData.BestScore)
 		{
 			GameData.BestScore = GameData.ScoreOnRun;

@@ -37,6 +37,7 @@ public abstract class GameTest : IDisposable
 		GameData.TutorialSpeed = 1f;
 		GameData.CurrentSubTheme = enCellSubTheme.City;
 		GameData.ResetRun();
+		GameData.CanUseHelmet = false;
 		// No store price until a test gives one
 		foreach (AVAppConstants.InAppPurchase purchase in AVAppConstants.InAppPurchases)
 		{

@@ -237,7 +237,7 @@ public class PlayTests : GameTest
 	}
 
 	// Job 21: the first death offers the free revive, later ones Save me for gems; Tap to skip
-	// goes on to the death menu and ends the run
+	// ends the run and goes on through the post-run popup to the death menu
 	[Fact]
 	public void ReviveFreeThenWithGemsThenSkipToDeath()
 	{
@@ -269,6 +269,8 @@ public class PlayTests : GameTest
 
 		Die();
 		Tap(menu.TapToSkip);
+		Assert.Same(Manager.m_MenuFacebookPopup, Manager.CurrentMenu);
+		Tap(Manager.m_MenuFacebookPopup.CloseButton);
 		Assert.Same(Manager.m_MenuDeath, Manager.CurrentMenu);
 		Assert.False(menu.IsPanelShowing());
 		Assert.Equal(PlayerState.Dead, GamePlayer.GamePlayerPlayerState);
@@ -277,7 +279,8 @@ public class PlayTests : GameTest
 	}
 
 	// Job 21 rule: the gem price doubles with each revive bought this run (1, 2, 4, then 8);
-	// Save me with too few gems does nothing, and the countdown then runs out into the death menu
+	// Save me with too few gems does nothing, and the countdown then runs out, after a high score
+	// through the post-run popup to the high-score menu
 	[Fact]
 	public void RevivePriceDoublesWithEachReviveBought()
 	{
@@ -299,8 +302,11 @@ public class PlayTests : GameTest
 		Assert.Equal("8", menu.GemsCostTextFront.text);
 		Tap(menu.ButtonSaveMe);
 		Assert.Same(menu, Manager.CurrentMenu);
+		GameData.ScoreOnRun = 100;
 		Run(3f);
-		Assert.Same(Manager.m_MenuDeath, Manager.CurrentMenu);
+		Assert.Same(Manager.m_MenuFacebookPopup, Manager.CurrentMenu);
+		Tap(Manager.m_MenuFacebookPopup.CloseButton);
+		Assert.Same(Manager.m_MenuHighScore, Manager.CurrentMenu);
 		Assert.Equal(0, GameData.GemsToSpend);
 		Assert.Equal(3, GameData.BoughtResurrectionsThisRun);
 	}

@@ -258,6 +258,25 @@ public class RunTests : GameTest
 		Assert.True(magnet.activeSelf);
 		head.HideMagnetHelmet();
 		Assert.False(magnet.activeSelf);
+
+		// The helmet spent stays spent after the run and a new start
+		Manager.EndGame();
+		Engine.Clear();
+		StartGame();
+		Assert.Equal(1, GameData.HelmetQuantity);
+	}
+
+	// Job 9 rule: a rider whose helmets were never set up spends none
+	[Fact]
+	public void HelmetBeforeSetupIsRefused()
+	{
+		PlayerPrefs.SetInt("Helmet", 2);
+		StartGame();
+		Tap(Manager.m_MenuMain.TapToPlay);
+		var head = new GameObject("Rider").AddComponent<HelmetController>();
+		Engine.Fill(head);
+		Assert.False(head.ShowHelmet());
+		Assert.Equal(2, GameData.HelmetQuantity);
 	}
 
 	// Job 9 rule: with no helmet left ShowHelmet refuses: nothing shown, no sound or mission, the HUD power-up off
