@@ -20,10 +20,12 @@ public class CoinCircleGenerator
 	public bool active = false;
 
 	GameCoinManager m_CoinManager;
+	stCell m_Cell;
 	float collectTime = 0;
 	public void OnStart(stCell cell, GameCoinManager m_CoinManager, int amount, Vector3 startPos)
 	{
 		coinsInCircle = amount;
+		m_Cell = cell;
 		coinHolder = new GameObject();
 		coinHolderTran = coinHolder.transform;
 		coinHolderTran.position = startPos;
@@ -85,7 +87,7 @@ public class CoinCircleGenerator
 				NMenuManager.Manager.UpdateCoinDisplay();
 				GameData.CoinHUDString = GameData.CoinsCollectedOnRun.ToString();
 				GameData.AddScoreToRun(10 * GameData.ScoreMultiplier);
-				GameData.PlayerCurrentCell.m_Coins.Remove(coins[i]);
+				m_Cell.m_Coins.Remove(coins[i]);
 				m_CoinManager.DestroyCoin(coins[i], CoinDestroyReason.PLAYER_PICKUP);
 				// The sound plays only if the last coin is still active, so one sound covers the
 				// whole ring.

@@ -22,7 +22,6 @@ public static class GameData
 	public static string CoinHUDString = "0";
 	public static int BestScore;
 	public static bool HitHighscore;
-	public static stCell PlayerCurrentCell;
 	public static int BoughtResurrectionsThisRun;
 	public static int CharacterUsedOnRun;
 	public static int CharacterCostumeUsedOnRun;

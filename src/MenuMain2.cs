@@ -187,11 +187,10 @@ public class MenuMain2 : IMenu
 	/// </summary>
 	private void TapToPlayOnClick()
 	{
-        // PlayGame is called even while another animation is running. Only the hide animation and
-        // sound are skipped.
-        NMenuManager.Manager.PlayGame();
+        // Ignored while another button's hide runs, so its menu cannot open over the run.
         if (!m_Animating)
         {
+            NMenuManager.Manager.PlayGame();
             StartCoroutine(AnimatedHide(delegate()
             {
             }));
@@ -370,8 +369,7 @@ public class MenuMain2 : IMenu
 			LoadingText.gameObject.SetActive(false);
 			StartCameraTransition();
 			StartCoroutine(AnimatedShow());
-			// This path checks only that a gem video is available.
-			if(AVUnityAdsManager.Instance.VideoAvailable("mainMenuGem"))
+			if(AVUnityAdsManager.Instance.VideoAvailable("mainMenuGem") && PlayerData.CanShowGemVideo())
 			{
 				FreeStuff.gameObject.SetActive(true);
 			}
@@ -400,8 +398,7 @@ public class MenuMain2 : IMenu
 
 		float timeToWait = 6f;
 
-		// Stops early if the panel is hidden mid-load, then still falls through to the show steps
-		// below.
+		// Stops early if the panel is hidden mid-load; its next Show runs the show steps.
 		while(waitTime < timeToWait && IsPanelShowing())
 		{
 			waitTime += Time.deltaTime;
@@ -412,13 +409,16 @@ public class MenuMain2 : IMenu
 
 			yield return new WaitForEndOfFrame();
 		}
+		if (!IsPanelShowing())
+		{
+			yield break;
+		}
 		Preloader.SetActive(false);
 		LoadingBar.gameObject.SetActive(false);
 		LoadingText.gameObject.SetActive(false);
 		StartCameraTransition();
 		StartCoroutine(AnimatedShow());
-		// On this first-show path the free gem button also needs PlayerData.CanShowGemVideo(), not
-		// only an available video.
+		// The free gem button needs an available video and PlayerData.CanShowGemVideo().
 		if(AVUnityAdsManager.Instance.VideoAvailable("mainMenuGem") && PlayerData.CanShowGemVideo())
 		{
 			FreeStuff.gameObject.SetActive(true);
@@ -468,6 +468,7 @@ public class MenuMain2 : IMenu
         // even after a partial hide.
         ResetTransformsForAnimation();
 
+        TweenAlpha.Begin(TapToPlayObject, TWEEN_POSITION_TIME, 1f);
         AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingePos);
         AVUtility.TweenPositionEaseInOut(TapToPlayObject, TWEEN_POSITION_TIME, origTapToPlayPos);
         AVUtility.TweenPositionEaseInOut(PaintSplatObject, TWEEN_POSITION_TIME, origPaintSplatPos);

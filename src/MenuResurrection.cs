@@ -275,8 +275,6 @@ public class MenuResurrection : IMenu
 		timeInCountdown = 0;
 		while (timeInCountdown < TIME_ALLOWED)
 		{
-			// Only this free-revive countdown has no close step after the loop, so the menu stays
-			// open when time runs out.
 			if (!m_Paused && !NMenuManager.Manager.m_MenuNotEnoughGems.IsPanelShowing())
 			{
 				timeInCountdown += Time.deltaTime;
@@ -296,6 +294,12 @@ public class MenuResurrection : IMenu
 			
 			yield return new WaitForEndOfFrame();
 		}	
+		
+		// Time ran out, close menu
+		if (m_Showing)
+		{
+			BackButtonOnClick();
+		}
 	}
 	
 	/// <summary>

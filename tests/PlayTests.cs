@@ -52,6 +52,7 @@ public class PlayTests : GameTest
 			Back();
 			Assert.Same(main, Manager.CurrentMenu);
 			Assert.Equal(Vector3.zero, main.ShopObject.transform.localPosition);
+			Assert.Equal(1f, main.TapToPlayObject.GetComponent<TweenAlpha>().value);
 		}
 
 		Tap(main.FreeStuff);
@@ -59,14 +60,21 @@ public class PlayTests : GameTest
 		Assert.Equal(1, GameData.GemsToSpend);
 		Assert.Equal(1, PlayerData.Gems);
 		Answer(AVMsgBoxResponse.OK);
+		// The day's last gem videos: the menu shows no gem button when it next shows
+		for (int i = 1; i < 5; i++)
+		{
+			Tap(main.FreeStuff);
+			Answer(AVMsgBoxResponse.OK);
+		}
 		Tap(main.MysteryCards);
 		Assert.Same(Manager.m_MenuMysteryCard, Manager.CurrentMenu);
 		Back();
+		Assert.False(main.FreeStuff.gameObject.activeSelf);
 
 		Back();
 		Assert.Equal("Are You Sure?", AVMsgBox.Title);
 		Assert.EndsWith("Are you sure you want to quit?", AVMsgBox.Message);
-		Assert.Equal(1, PlayerPrefs.GetInt("Gems"));
+		Assert.Equal(5, PlayerPrefs.GetInt("Gems"));
 		Answer(AVMsgBoxResponse.YES);
 		Assert.Null(Manager.CurrentMenu);
 		Assert.False(main.IsPanelShowing());
@@ -276,6 +284,20 @@ public class PlayTests : GameTest
 		Assert.Equal(PlayerState.Dead, GamePlayer.GamePlayerPlayerState);
 		Assert.Equal(GameState.MainMenu, GameData.GameState);
 		Assert.Equal(9, GameData.GemsToSpend);
+	}
+
+	// Job 21 rule: at the first death the free revive's countdown, left alone, runs out and ends
+	// the run through the post-run popup
+	[Fact]
+	public void FirstReviveCountdownRunsOutToDeath()
+	{
+		StartGame();
+		StartRun();
+		Die();
+		Run(3f);
+		Assert.Same(Manager.m_MenuFacebookPopup, Manager.CurrentMenu);
+		Assert.False(Manager.m_MenuResurrection.IsPanelShowing());
+		Assert.False(PlayerData.Revived);
 	}
 
 	// Job 21 rule: the gem price doubles with each revive bought this run (1, 2, 4, then 8);

@@ -160,7 +160,7 @@ public class RunTests : GameTest
 	{
 		StartGame();
 		Tap(Manager.m_MenuMain.TapToPlay);
-		stCell cell = GameData.PlayerCurrentCell = new stCell();
+		stCell cell = new stCell();
 		GameCoinManager manager = GameCoinManager.GetInstance();
 		var ring = new CoinCircleGenerator();
 		Vector3 centre = new Vector3(0f, 1f, 20f);
