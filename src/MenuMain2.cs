@@ -50,7 +50,7 @@ public class MenuMain2 : IMenu
     private Vector3 DownOffset = new Vector3(0, -5f, 1f);
 
     private Vector3 origEventsPos;
-    private Vector3 origSettingePos;
+    private Vector3 origSettingsPos;
     private Vector3 origEventsRightPos;
     private Vector3 origTapToPlayPos;
     private Vector3 origMissionsPos;
@@ -63,7 +63,7 @@ public class MenuMain2 : IMenu
     private Vector3 origRobotButtonPos;
     private Vector3 origResourcePackButtonPos;
     private Vector3 origWhatsNewButtonPos;
-    private Vector3 origMysterCardButtonPos;
+    private Vector3 origMysteryCardButtonPos;
 
 	public GameObject Preloader;
 	public tk2dClippedSprite LoadingBar;
@@ -94,7 +94,7 @@ public class MenuMain2 : IMenu
         // Capture every resting position before ResetTransformsForAnimation, which places each
         // object at its resting position plus an offset. Capturing afterwards would make the
         // offset position the new resting one.
-        origSettingePos = SettingsObject.transform.localPosition;
+        origSettingsPos = SettingsObject.transform.localPosition;
         origTapToPlayPos = TapToPlayObject.transform.localPosition;
         origDailyPos = DailyObject.transform.localPosition;
         origFriendsPos = FriendsObject.transform.localPosition;
@@ -102,7 +102,7 @@ public class MenuMain2 : IMenu
         origPaintSplatPos = PaintSplatObject.transform.localPosition;
         origFreeButtonPos = FreeButtonObject.transform.localPosition;
         origRobotButtonPos = RobotButtonObject.transform.localPosition;
-        origMysterCardButtonPos = MysteryCards.gameObject.transform.localPosition;
+        origMysteryCardButtonPos = MysteryCards.gameObject.transform.localPosition;
         origWhatsNewButtonPos = WhatsNewButton.gameObject.transform.localPosition;
         origResourcePackButtonPos = ResourcePackButton.gameObject.transform.localPosition;
         origShopPos = ShopObject.transform.localPosition;
@@ -119,7 +119,7 @@ public class MenuMain2 : IMenu
 
 	private void VideoShown(string watched)
 	{
-		if (watched == "mainMenuGem" || watched == "mainMenuGem")
+		if (watched == "mainMenuGem")
 		{
 			// Only the message is skipped when a dialog is already up. The gem below is granted
 			// either way.
@@ -135,7 +135,7 @@ public class MenuMain2 : IMenu
 			GameData.GemsToSpend++;
 			PlayerData.Gems = GameData.GemsToSpend;
 		}
-		else if (watched == "mysteryCard" || watched == "mysteryCard")
+		else if (watched == "mysteryCard")
 		{
 			// The mystery card menu opens only after the video reports it was watched.
 			NMenuManager.Manager.DisplayMenuMysteryCard();
@@ -146,7 +146,7 @@ public class MenuMain2 : IMenu
 	{
 		// Height over width, so taller phones give larger values.
 		float f = (float)Screen.height / (float)Screen.width;
-		if (f > 1.6700000f)
+		if (f > 1.67f)
 		{
 			// Only screens taller than 5:3 (about 1.667) are scaled. Since f exceeds that, the Max
 			// always picks f / 1.6667, so a 2.0 ratio scales the preloader by 1.2.
@@ -183,7 +183,7 @@ public class MenuMain2 : IMenu
 	}
 
 	/// <summary>
-	/// Taps to play on click.
+	/// Tap to play on click.
 	/// </summary>
 	private void TapToPlayOnClick()
 	{
@@ -238,7 +238,7 @@ public class MenuMain2 : IMenu
 	}
 
 	/// <summary>
-	/// Settingses the button on click.
+	/// Settings button on click.
 	/// </summary>
 	private void SettingsButtonOnClick()
 	{
@@ -253,7 +253,7 @@ public class MenuMain2 : IMenu
 	}
 
 	/// <summary>
-	/// Missionses the button on click.
+	/// Missions button on click.
 	/// </summary>
 	private void MissionsButtonOnClick()
 	{
@@ -298,7 +298,7 @@ public class MenuMain2 : IMenu
 	}
 	
 	/// <summary>
-	/// Characters the button on click.
+	/// Characters button on click.
 	/// </summary>
 	private void CharactersButtonOnClick()
 	{
@@ -313,7 +313,7 @@ public class MenuMain2 : IMenu
 	}
 
 	/// <summary>
-	/// Shops the button on click.
+	/// Shop button on click.
 	/// </summary>
 	private void ShopButtonOnClick()
 	{
@@ -469,12 +469,12 @@ public class MenuMain2 : IMenu
         ResetTransformsForAnimation();
 
         TweenAlpha.Begin(TapToPlayObject, TWEEN_POSITION_TIME, 1f);
-        AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingePos);
+        AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingsPos);
         AVUtility.TweenPositionEaseInOut(TapToPlayObject, TWEEN_POSITION_TIME, origTapToPlayPos);
         AVUtility.TweenPositionEaseInOut(PaintSplatObject, TWEEN_POSITION_TIME, origPaintSplatPos);
         AVUtility.TweenPositionEaseInOut(FreeButtonObject, TWEEN_POSITION_TIME, origFreeButtonPos);
         AVUtility.TweenPositionEaseInOut(RobotButtonObject, TWEEN_POSITION_TIME, origRobotButtonPos);
-        AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysterCardButtonPos);
+        AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysteryCardButtonPos);
         AVUtility.TweenPositionEaseInOut(WhatsNewButton.gameObject, TWEEN_POSITION_TIME, origWhatsNewButtonPos);
         AVUtility.TweenPositionEaseInOut(ResourcePackButton.gameObject, TWEEN_POSITION_TIME, origResourcePackButtonPos);
         AVUtility.TweenPositionEaseInOut(DailyObject, TWEEN_POSITION_TIME, origDailyPos);
@@ -492,12 +492,12 @@ public class MenuMain2 : IMenu
         m_Animating = true;
 
         TweenAlpha.Begin(TapToPlayObject, TWEEN_POSITION_TIME, 0f);
-        AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingePos + UpOffset);
+        AVUtility.TweenPositionEaseInOut(SettingsObject, TWEEN_POSITION_TIME, origSettingsPos + UpOffset);
         AVUtility.TweenPositionEaseInOut(TapToPlayObject, TWEEN_POSITION_TIME, origTapToPlayPos + DownOffset);
         AVUtility.TweenPositionEaseInOut(PaintSplatObject, TWEEN_POSITION_TIME, origPaintSplatPos + DownOffset);
         AVUtility.TweenPositionEaseInOut(FreeButtonObject, TWEEN_POSITION_TIME, origFreeButtonPos + RightOffset);
         AVUtility.TweenPositionEaseInOut(RobotButtonObject, TWEEN_POSITION_TIME, origRobotButtonPos + RightOffset);
-        AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysterCardButtonPos + RightOffset);
+        AVUtility.TweenPositionEaseInOut(MysteryCards.gameObject, TWEEN_POSITION_TIME, origMysteryCardButtonPos + RightOffset);
         AVUtility.TweenPositionEaseInOut(WhatsNewButton.gameObject, TWEEN_POSITION_TIME, origWhatsNewButtonPos + RightOffset);
         AVUtility.TweenPositionEaseInOut(ResourcePackButton.gameObject, TWEEN_POSITION_TIME, origResourcePackButtonPos + UpOffset);
         AVUtility.TweenPositionEaseInOut(DailyObject, TWEEN_POSITION_TIME, origDailyPos + DownOffset);
@@ -516,11 +516,11 @@ public class MenuMain2 : IMenu
 
     private void ResetTransformsForAnimation()
     {
-        SettingsObject.transform.localPosition = origSettingePos + UpOffset;
+        SettingsObject.transform.localPosition = origSettingsPos + UpOffset;
         PaintSplatObject.transform.localPosition = origPaintSplatPos + DownOffset;
         FreeButtonObject.transform.localPosition = origFreeButtonPos + RightOffset;
         RobotButtonObject.transform.localPosition = origRobotButtonPos + RightOffset;
-        MysteryCards.gameObject.transform.localPosition = origMysterCardButtonPos + RightOffset;
+        MysteryCards.gameObject.transform.localPosition = origMysteryCardButtonPos + RightOffset;
         WhatsNewButton.gameObject.transform.localPosition = origWhatsNewButtonPos + RightOffset;
         ResourcePackButton.gameObject.transform.localPosition = origResourcePackButtonPos + UpOffset;
         TapToPlayObject.transform.localPosition = origTapToPlayPos + DownOffset;
