@@ -108,9 +108,9 @@ public class MenuPause : IMenu {
 		
 		UpdateAllMissionTabs();
 		
-		int day = PlayerData.DailyRewards[DailyTaskManager.Manager.GetDaysCompleted()];
-		PrizeText.text = "WIN "+Math.Abs(day);
-		if(day >= 0) {
+		int prize = PlayerData.DailyRewards[DailyTaskManager.Manager.GetDaysCompleted()];
+		PrizeText.text = "WIN "+Math.Abs(prize);
+		if(prize >= 0) {
 			PrizeCoin.SetActive(true);
 			PrizeGem.SetActive(false);
 		}
@@ -306,26 +306,20 @@ public class MenuPause : IMenu {
 			SkipMission(Mission.OneStarMissions[Mission.CurrentMissionC], 2);
 		}
 	}
-	public void SkipMission(Mission missionToSkip, int abc) {
+	public void SkipMission(Mission missionToSkip, int tabIndex) {
 		if(missionToSkip.Progress < missionToSkip.Goal && !AVMsgBox.IsShowingDialog()) {
 			AVMsgBox.Show("Are You Sure? ", "Are you sure you want to skip this mission for " + 2500*missionToSkip.Stars 
 					+ " Coins?", AVMsgBoxType.YES_NO, (AVMsgBoxResponse response) =>{ 
 				if(response == AVMsgBoxResponse.YES && GameData.CoinsToSpend >= 2500*missionToSkip.Stars) {
-					SkipMissionAfterPopup(missionToSkip, abc);
-				}
-				else {
-				
+					SkipMissionAfterPopup(missionToSkip, tabIndex);
 				}
 			});
 		}
 	}
 	
-	public void SkipMissionAfterPopup(Mission missionToSkip, int abc) {
+	public void SkipMissionAfterPopup(Mission missionToSkip, int tabIndex) {
 		switch(NMenuManager.Manager.CanSpendAmountAndPurchase(2500*missionToSkip.Stars)) {
 			case (PurchaseAttempt.SUCCESSFUL_PURCHASE):
-				int oldStars = Mission.StarsInRank;
-				int oldRank = Mission.CurrentRank;
-				
 				bool updateMissions = true;
 				
 				if(Mission.CompletedAMission) {
@@ -338,11 +332,11 @@ public class MenuPause : IMenu {
 				if(updateMissions) {
 					Mission.CompletedAMission = false;
 				}
-				if (abc == 0)
+				if (tabIndex == 0)
 				{
 					UpdateMissionTabA();
 				}
-				else if ( abc == 1 )
+				else if ( tabIndex == 1 )
 				{
 					UpdateMissionTabB();
 				}
@@ -359,14 +353,11 @@ public class MenuPause : IMenu {
 	}
 	
 	private void UpdateAllMissionTabs() {
-		int tempVal = Mission.CurrentMissionA;
-		MissionTabs[0].UpdateWithMission(Mission.OneStarMissions[tempVal], true);
+		MissionTabs[0].UpdateWithMission(Mission.OneStarMissions[Mission.CurrentMissionA], true);
 		
-		tempVal = Mission.CurrentMissionB;
-		MissionTabs[1].UpdateWithMission(Mission.OneStarMissions[tempVal], true);
+		MissionTabs[1].UpdateWithMission(Mission.OneStarMissions[Mission.CurrentMissionB], true);
 		
-		tempVal = Mission.CurrentMissionC;
-		MissionTabs[2].UpdateWithMission(Mission.OneStarMissions[tempVal], true);
+		MissionTabs[2].UpdateWithMission(Mission.OneStarMissions[Mission.CurrentMissionC], true);
 	}
 	
 	private IEnumerator HideMe() {
