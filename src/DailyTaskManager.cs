@@ -49,14 +49,14 @@ public class DailyTaskManager {
 	}
 
 	// Days completed in the current streak.
-	public int GetDaysCompleted2() {
+	public int GetStreakLength() {
 		CheckForWordReset();
 		return PlayerPrefs.GetInt(DaysCompletedKey, 0);
 	}
 
 	// The same, kept inside PlayerData.DailyRewards for indexing the next reward.
 	public int GetDaysCompleted() {
-		return Math.Min(GetDaysCompleted2(), PlayerData.DailyRewards.Length - 1);
+		return Math.Min(GetStreakLength(), PlayerData.DailyRewards.Length - 1);
 	}
 
 	// On a new day: a new word with no progress. A missed day, or a streak past the last

@@ -48,7 +48,7 @@ public class MenuDailyTask : IMenu
             }
             Prize.text = Math.Abs(prize) + label;
             // Days are ticked by index, so with 3 days completed, panels 0, 1 and 2 show the tick.
-            if(DailyTaskManager.Manager.GetDaysCompleted2() > pos)
+            if(DailyTaskManager.Manager.GetStreakLength() > pos)
             {
                 CompleteTick.SetActive(true);
             }
@@ -219,19 +219,18 @@ public class MenuDailyTask : IMenu
 
     IEnumerator AnimatedShow()
     {
-        // Button clicks are ignored while this is true, for the 0.4 s that matches the tween
-        // length.
+        // Button clicks are ignored while this is true, for the length of the tweens.
         AnimatingMenu = true;
 
         ResetAnimationTransforms();
 
-        AVUtility.TweenPositionEaseInOut(BackButtonObject, 0.4f, initialBackPosition);
-        AVUtility.TweenPositionEaseInOut(MissionsObject, 0.4f, initialMissionPosition);
-        AVUtility.TweenPositionEaseInOut(DailyTaskObject, 0.4f, initialDailyTaskPosition);
-        AVUtility.TweenPositionEaseInOut(PanelObject, 0.4f, initialPanelPosition);
-        AVUtility.TweenPositionEaseInOut(AchievementsObject, 0.4f, initialAchievementsPosition);
+        AVUtility.TweenPositionEaseInOut(BackButtonObject, TWEEN_POSITION_TIME, initialBackPosition);
+        AVUtility.TweenPositionEaseInOut(MissionsObject, TWEEN_POSITION_TIME, initialMissionPosition);
+        AVUtility.TweenPositionEaseInOut(DailyTaskObject, TWEEN_POSITION_TIME, initialDailyTaskPosition);
+        AVUtility.TweenPositionEaseInOut(PanelObject, TWEEN_POSITION_TIME, initialPanelPosition);
+        AVUtility.TweenPositionEaseInOut(AchievementsObject, TWEEN_POSITION_TIME, initialAchievementsPosition);
 
-        yield return new WaitForSeconds(0.4f);
+        yield return new WaitForSeconds(TWEEN_POSITION_TIME);
 
         AnimatingMenu = false;
     }
@@ -240,13 +239,13 @@ public class MenuDailyTask : IMenu
     {
         AnimatingMenu = true;
 
-        AVUtility.TweenPositionEaseInOut(BackButtonObject, 0.4f, initialBackPosition + Vector3.down * YOffscreenOffset);
-        AVUtility.TweenPositionEaseInOut(MissionsObject, 0.4f, initialMissionPosition + Vector3.down * YOffscreenOffset);
-        AVUtility.TweenPositionEaseInOut(DailyTaskObject, 0.4f, initialDailyTaskPosition + Vector3.down * YOffscreenOffset);
-        AVUtility.TweenPositionEaseInOut(PanelObject, 0.4f, initialPanelPosition + Vector3.up * YOffscreenOffset);
-        AVUtility.TweenPositionEaseInOut(AchievementsObject, 0.4f, initialAchievementsPosition + Vector3.down * YOffscreenOffset);
+        AVUtility.TweenPositionEaseInOut(BackButtonObject, TWEEN_POSITION_TIME, initialBackPosition + Vector3.down * YOffscreenOffset);
+        AVUtility.TweenPositionEaseInOut(MissionsObject, TWEEN_POSITION_TIME, initialMissionPosition + Vector3.down * YOffscreenOffset);
+        AVUtility.TweenPositionEaseInOut(DailyTaskObject, TWEEN_POSITION_TIME, initialDailyTaskPosition + Vector3.down * YOffscreenOffset);
+        AVUtility.TweenPositionEaseInOut(PanelObject, TWEEN_POSITION_TIME, initialPanelPosition + Vector3.up * YOffscreenOffset);
+        AVUtility.TweenPositionEaseInOut(AchievementsObject, TWEEN_POSITION_TIME, initialAchievementsPosition + Vector3.down * YOffscreenOffset);
 
-        yield return new WaitForSeconds(0.4f);
+        yield return new WaitForSeconds(TWEEN_POSITION_TIME);
 
         AnimatingMenu = false;
 
