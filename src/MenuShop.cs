@@ -176,9 +176,9 @@ public class MenuShop : IMenu
         switch (itemType)
         {
             case ItemType.BonusBlast:
-                if (CanAfford(true, PlayerData.DeathRockePrice))
+                if (CanAfford(true, PlayerData.DeathRocketPrice))
                 {                    
-                    GameData.CoinsToSpend -= PlayerData.DeathRockePrice;
+                    GameData.CoinsToSpend -= PlayerData.DeathRocketPrice;
                     GameData.DeathRocketQuantity++;
                     // Mirrors the new count into PlayerData so the quantity is saved along with
                     // GameData.
@@ -401,7 +401,7 @@ public class MenuShop : IMenu
                     price = PlayerData.HelmetPrice;
                     break;
                 case ItemType.BonusBlast:
-                    price = PlayerData.DeathRockePrice;
+                    price = PlayerData.DeathRocketPrice;
                     break;
                 case ItemType.SuperBoost:
                     price = PlayerData.SuperBoostPrice;
@@ -471,11 +471,11 @@ public class MenuShop : IMenu
 
         public void SetPriceAndDescription()
         {
-            string planeText = AVAppConstants.InAppPurchases[inAppArrayPos].Price;
+            string price = AVAppConstants.InAppPurchases[inAppArrayPos].Price;
             // An empty store price keeps whatever price text the label already had.
-            if (planeText != string.Empty)
+            if (price != string.Empty)
             {
-                PriceTextFront.text = AVAppConstants.InAppPurchases[inAppArrayPos].Price;
+                PriceTextFront.text = price;
                 PriceTextBack.text = PriceTextFront.text;
             }
             DescriptionText.text = AVAppConstants.InAppPurchases[inAppArrayPos].Display;

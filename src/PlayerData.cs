@@ -30,7 +30,7 @@ public static class PlayerData
 
 	// Prices in coins
 	public static int HelmetPrice = 500;
-	public static int DeathRockePrice = 1000;
+	public static int DeathRocketPrice = 1000;
 	public static int SuperBoostPrice = 1500;
 	public static int MysteryCardPrice = 2500;
 
