@@ -92,7 +92,7 @@ public class AnimationSpeed : MonoBehaviour
 			// Always scales from prevSpeed rather than the current speed, so calling this every
 			// frame does not compound; for example prevSpeed 1 and TutorialSpeed 0.25 gives 0.25
 			// each time.
-			animationStates[i].state.speed = animationStates[i].prevSpeed * GameData.TutorialSpeed;;
+			animationStates[i].state.speed = animationStates[i].prevSpeed * GameData.TutorialSpeed;
 		}
 	}
 	public void UpdateNormalSpeed()

@@ -27,7 +27,7 @@ public class JetpackController : MonoBehaviour
             leftFlame = particles.LeftFlame;
             rightFlame = particles.RightFlame;
             Jetpack.transform.parent = JetpackBone;
-            Jetpack.transform.localPosition = new Vector3(-0.008f, 0.138f, -0.045f); ;
+            Jetpack.transform.localPosition = new Vector3(-0.008f, 0.138f, -0.045f);
             Jetpack.transform.localRotation = Quaternion.Euler(new Vector3(0, 260, 0));
             Jetpack.SetActive(false);
         }

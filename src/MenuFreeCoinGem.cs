@@ -34,7 +34,7 @@ public class MenuFreeCoinGem : IMenu
     // Use this for initialization
     void Start()
     {
-        Back.OnClick += new Action(BackButtonOnClick);
+        Back.OnClick += BackButtonOnClick;
 		GemsCoins.OnClick += GemCoinsOnClick;
 		WatchVideo.OnClick += WatchVideoOnClick;
 		// The like buttons fire on press rather than click, so the reward is granted as soon as

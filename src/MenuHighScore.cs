@@ -18,7 +18,7 @@ public class MenuHighScore : IMenu
 	
     void Start()
     {
-        TapToContinue.OnClick += new System.Action(TapToContinueOnClick);
+        TapToContinue.OnClick += TapToContinueOnClick;
     }
 
     void TapToContinueOnClick()
