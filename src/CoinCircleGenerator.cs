@@ -22,7 +22,7 @@ public class CoinCircleGenerator
 	GameCoinManager m_CoinManager;
 	stCell m_Cell;
 	float collectTime = 0;
-	public void OnStart(stCell cell, GameCoinManager m_CoinManager, int amount, Vector3 startPos)
+	public void OnStart(stCell cell, GameCoinManager coinManager, int amount, Vector3 startPos)
 	{
 		coinsInCircle = amount;
 		m_Cell = cell;
@@ -33,7 +33,7 @@ public class CoinCircleGenerator
 		for (int i = 0; i < coins.Length; i++)
 		{
 			// All coins start at the centre; OnUpdate moves them out to the radius.
-			coins[i] = m_CoinManager.SpawnCoin(new Vector3(0, 0, 0) + startPos);
+			coins[i] = coinManager.SpawnCoin(new Vector3(0, 0, 0) + startPos);
 			cell.m_Coins.Add(coins[i]);
 			coins[i].transform.parent = coinHolderTran;
 		}

@@ -9,7 +9,7 @@ public class CoinCurveGenerator : MonoBehaviour {
     /// <summary>
     /// Places coins along a cubic Bezier over the jump; faster runs give more coins.
     /// </summary>
-    public static void GenerateCurve(Vector3 Position, float length, stCell cell, GameCoinManager m_CoinManager, int minCoins, int maxCoins, JumpType jumpType, bool fromCenter, float boostMult)
+    public static void GenerateCurve(Vector3 Position, float length, stCell cell, GameCoinManager coinManager, int minCoins, int maxCoins, JumpType jumpType, bool fromCenter, float boostMult)
     {
 
         int coins = minCoins;
@@ -58,7 +58,7 @@ public class CoinCurveGenerator : MonoBehaviour {
         {
             Vector3 position = AVUtility.Bezier(PosNodes, (i * spacing) + curveStartOffset);
             points[i] = position;
-            cell.m_Coins.Add(m_CoinManager.SpawnCoin((points[i])));
+            cell.m_Coins.Add(coinManager.SpawnCoin((points[i])));
             cell.m_Coins[cell.m_Coins.Count - 1].FromCurve = true;
         }
     }
