@@ -9,7 +9,7 @@ using Sec = BMXEnvironmentSet.Park.ParkSection;
 
 public class DataTests : GameTest
 {
-	// Job 5: rider lookups, the shop's order, a bought rider selected and equipped
+	// Rider lookups, the shop's order, a bought rider selected and equipped
 	[Fact]
 	public void RiderLookupsUnlockAndSelect()
 	{
@@ -29,7 +29,7 @@ public class DataTests : GameTest
 		Assert.Equal(5, PlayerPrefs.GetInt("CharacterSelected"));
 	}
 
-	// Job 5 rule: each costume has its own key; SetAsSelected refuses a locked costume
+	// Each costume has its own key; SetAsSelected refuses a locked costume
 	[Fact]
 	public void CostumesUnlockApart()
 	{
@@ -50,7 +50,7 @@ public class DataTests : GameTest
 		Assert.True(PlayerPrefs.HasKey("SkinGirlUnlocked") && terri.IsUnlocked(0));
 	}
 
-	// Job 6: board lookups, the order, a locked board refused, a bought board selected and equipped
+	// Board lookups, the order, a locked board refused, a bought board selected and equipped
 	[Fact]
 	public void BoardLookupsUnlockAndSelect()
 	{
@@ -70,7 +70,7 @@ public class DataTests : GameTest
 		Assert.Equal(2, PlayerPrefs.GetInt("BikeSelected"));
 	}
 
-	// Jobs 5 and 6 rule: unlocks are saved scrambled with a mask per key and read back; a plain or copied value unlocks nothing
+	// Unlocks are saved scrambled with a mask per key and read back; a plain or copied value unlocks nothing
 	[Fact]
 	public void UnlocksAreSavedScrambled()
 	{
@@ -101,7 +101,7 @@ public class DataTests : GameTest
 		Assert.InRange((target - DateTime.Now - new TimeSpan(n[0], n[1], n[2], n[3])).TotalSeconds, -2, 2);
 	}
 
-	// Job 24: a sale at weekends; the countdowns run to the next Monday and Saturday midnight
+	// A sale at weekends; the countdowns run to the next Monday and Saturday midnight
 	[Fact]
 	public void SaleDaysAndCountdowns()
 	{
@@ -111,7 +111,7 @@ public class DataTests : GameTest
 		AssertCountdown(SaleManager.TimeUntilNextSale(), DayOfWeek.Saturday);
 	}
 
-	// Job 24 rule: Next gives the following weekday's midnight, a week on for the same day
+	// Next gives the following weekday's midnight, a week on for the same day
 	[Fact]
 	public void NextAtTheWeekendEdges()
 	{
@@ -129,7 +129,7 @@ public class DataTests : GameTest
 		Park.currentParkSection = current;
 	}
 
-	// Job 3 rule: a settled park section rolls the next and places the transition tile from where it came
+	// A settled park section rolls the next and places the transition tile from where it came
 	[Fact]
 	public void ParkRollPlacesTransitionTiles()
 	{
@@ -151,7 +151,7 @@ public class DataTests : GameTest
 		Assert.Equal(9, seen.Count);
 	}
 
-	// Job 3 rule: a lake starts only before a straight, else a grass tile and back to grass; a lake before a bend is closed; bridges follow the previous section
+	// A lake starts only before a straight, else a grass tile and back to grass; a lake before a bend is closed; bridges follow the previous section
 	[Fact]
 	public void ParkLakeNeedsAStraight()
 	{

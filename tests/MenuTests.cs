@@ -28,7 +28,7 @@ public class MenuTests : GameTest
 		Run(1f);
 	}
 
-	// Job 11: the daily screen counts down to midnight, shows today's word and progress, the
+	// The daily screen counts down to midnight, shows today's word and progress, the
 	// rewards with ticks and the next prize; Missions opens the missions screen, Back pops
 	[Fact]
 	public void DailyTaskShowsTheDayAndOpensMissions()
@@ -70,7 +70,7 @@ public class MenuTests : GameTest
 		Assert.False(daily.IsPanelShowing());
 	}
 
-	// Job 11 rule: a completed day shows the day-complete view and the next prize in coins
+	// A completed day shows the day-complete view and the next prize in coins
 	[Fact]
 	public void DailyTaskShowsTheCompletedDay()
 	{
@@ -87,7 +87,7 @@ public class MenuTests : GameTest
 		Assert.False(daily.TaskPanels[4].CompleteTick.activeSelf);
 	}
 
-	// Job 11 rule: a new day gives the new word with no progress and keeps a streak completed
+	// A new day gives the new word with no progress and keeps a streak completed
 	// yesterday; a missed day or a streak past the last reward starts again; the same day keeps all
 	[Fact]
 	public void DailyResetGivesANewWordAndRestartsABrokenStreak()
@@ -115,7 +115,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0, PlayerPrefs.GetInt("Daily_DaysCompleted"));
 	}
 
-	// Job 11 rule: Achievements signs in first, then opens them once; signed in it opens them at once
+	// Achievements signs in first, then opens them once; signed in it opens them at once
 	[Fact]
 	public void DailyAchievementsSignInThenOpenOnce()
 	{
@@ -134,7 +134,7 @@ public class MenuTests : GameTest
 		Assert.Equal(2, AVGooglePlayInterface.AchievementsShown);
 	}
 
-	// Job 12: the resource pack popup, opened by the shop's INFO row, grows in with the store's
+	// The resource pack popup, opened by the shop's INFO row, grows in with the store's
 	// price; Buy logs; Close shrinks it and pops back to the shop
 	[Fact]
 	public void ResourcePackPopupShowsThePriceAndCloses()
@@ -165,7 +165,7 @@ public class MenuTests : GameTest
 		Assert.False(popup.IsPanelShowing());
 	}
 
-	// Job 12 rule: with no store price the labels keep their text
+	// With no store price the labels keep their text
 	[Fact]
 	public void ResourcePackPopupWithoutPriceKeepsItsLabel()
 	{
@@ -177,7 +177,7 @@ public class MenuTests : GameTest
 		Assert.Equal("BUY", popup.PriceFront.text);
 	}
 
-	// Job 13: after a run the Facebook popup grows in; Connect logs; Close pops and, with no
+	// After a run the Facebook popup grows in; Connect logs; Close pops and, with no
 	// high score, goes on to the death menu
 	[Fact]
 	public void FacebookPopupGoesOnToTheDeathMenu()
@@ -195,7 +195,7 @@ public class MenuTests : GameTest
 		Assert.False(Manager.m_MenuHighScore.IsPanelShowing());
 	}
 
-	// Job 13 rule: Close while the popup grows in is ignored; after a run with a high score
+	// Close while the popup grows in is ignored; after a run with a high score
 	// Close goes on to the high-score menu
 	[Fact]
 	public void FacebookPopupAfterAHighScoreGoesOnToTheHighScore()
@@ -217,7 +217,7 @@ public class MenuTests : GameTest
 		Assert.Same(Manager.m_MenuMain, Manager.CurrentMenu);
 	}
 
-	// Job 14: the main menu's Facebook popup grows in; Connect logs; Close pops to the main menu
+	// The main menu's Facebook popup grows in; Connect logs; Close pops to the main menu
 	[Fact]
 	public void MainMenuFacebookPopupConnectsAndCloses()
 	{
@@ -234,7 +234,7 @@ public class MenuTests : GameTest
 		Assert.Equal(Vector3.zero, popup.Holder.transform.localScale);
 	}
 
-	// Job 15: the free coins screen, from the shop, shows the balances; each like opens its page
+	// The free coins screen, from the shop, shows the balances; each like opens its page
 	// and pays 750 coins; Watch video pays a gem; Coins and Gems open the shop's pages; Back pops
 	[Fact]
 	public void FreeCoinsPaysLikesAndOpensTheShop()
@@ -287,7 +287,7 @@ public class MenuTests : GameTest
 		Assert.False(free.IsPanelShowing());
 	}
 
-	// Job 15 rule: each like pays once, tapped again or reopened, its button hidden; a like while a
+	// Each like pays once, tapped again or reopened, its button hidden; a like while a
 	// reward dialog is open pays without a second dialog
 	[Fact]
 	public void FreeCoinsLikesPayOnce()
@@ -311,7 +311,7 @@ public class MenuTests : GameTest
 		Assert.Equal("1,500", free.CurrentCoins.text);
 	}
 
-	// Job 16: the free gems panel grows in; Get gives 5 gems, saves them and pops
+	// The free gems panel grows in; Get gives 5 gems, saves them and pops
 	[Fact]
 	public void FreeGemsPanelGivesFiveGems()
 	{
@@ -331,7 +331,7 @@ public class MenuTests : GameTest
 		Assert.False(panel.IsPanelShowing());
 	}
 
-	// Job 16 rule: Get does nothing while the panel grows in, and pays only once per install
+	// Get does nothing while the panel grows in, and pays only once per install
 	[Fact]
 	public void FreeGemsArePaidOncePerInstall()
 	{
@@ -351,7 +351,7 @@ public class MenuTests : GameTest
 		Assert.Same(panel, Manager.CurrentMenu);
 	}
 
-	// Job 17: the get jar screen slides in with the saved balances; Back slides it out and pops
+	// The get jar screen slides in with the saved balances; Back slides it out and pops
 	[Fact]
 	public void GetJarSlidesInAndOut()
 	{
@@ -379,7 +379,7 @@ public class MenuTests : GameTest
 		Assert.Equal(0f, jar.BackgroundSprite.color.a);
 	}
 
-	// Job 18: the high score shows the run's rider on the run's bike growing in, the best score and
+	// The high score shows the run's rider on the run's bike growing in, the best score and
 	// the sting, fades the music back in; Tap or back goes on to the death menu
 	[Fact]
 	public void HighScoreShowsTheRiderAndGoesOn()

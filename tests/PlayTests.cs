@@ -20,7 +20,7 @@ public class PlayTests : GameTest
 		Run(0.5f);
 	}
 
-	// Job 19: the first show runs a 6 s loading bar, then the buttons slide in; each button slides
+	// The first show runs a 6 s loading bar, then the buttons slide in; each button slides
 	// them out and opens its screen; the gem video pays a gem; the mystery-card video opens the
 	// card; back saves and asks whether to quit, and YES closes the menu
 	[Fact]
@@ -81,7 +81,7 @@ public class PlayTests : GameTest
 		Assert.False(MenuMain.ShownMenuBefore);
 	}
 
-	// Job 19 rule: NO in the quit dialog keeps the main menu up and working; Tap to play then
+	// NO in the quit dialog keeps the main menu up and working; Tap to play then
 	// starts a run with the HUD over it
 	[Fact]
 	public void NoInTheQuitDialogKeepsTheMainMenu()
@@ -103,7 +103,7 @@ public class PlayTests : GameTest
 		Assert.Equal(SlidDown, main.TapToPlayObject.transform.localPosition);
 	}
 
-	// Job 20: the back key in a run pauses the game and its audio and shows the countdown, the
+	// The back key in a run pauses the game and its audio and shows the countdown, the
 	// word, the daily prize and the missions; a skip asks, then takes 2500 coins a star; Resume
 	// counts 3 s back into the run; Home asks, then ends the run back to the main menu
 	[Fact]
@@ -157,7 +157,7 @@ public class PlayTests : GameTest
 		Assert.Equal(PlayerState.Dead, GamePlayer.GamePlayerPlayerState);
 	}
 
-	// Job 20: during the tutorial the pause menu hides Home, Shop and Settings; a watched video
+	// During the tutorial the pause menu hides Home, Shop and Settings; a watched video
 	// (GameData.WatchingVid, as the video service sets it) closes it back into the run
 	[Fact]
 	public void PauseInTheTutorialHidesButtonsAndAVideoResumes()
@@ -178,7 +178,7 @@ public class PlayTests : GameTest
 		Assert.Equal(GameState.Playing, GameData.GameState);
 	}
 
-	// Job 20 rule: each time the pause menu shows, its buttons slide in to their scene places
+	// Each time the pause menu shows, its buttons slide in to their scene places
 	// (blank scene objects rest at zero)
 	[Fact]
 	public void PauseButtonsSlideToTheirPlacesEachTime()
@@ -197,7 +197,7 @@ public class PlayTests : GameTest
 		}
 	}
 
-	// Job 20 rule: a skip the player cannot pay for is refused after the question: no coins
+	// A skip the player cannot pay for is refused after the question: no coins
 	// taken, the mission stays open
 	[Fact]
 	public void MissionSkipIsRefusedWithoutTheCoins()
@@ -217,7 +217,7 @@ public class PlayTests : GameTest
 		Assert.Same(Manager.m_MenuPause, Manager.CurrentMenu);
 	}
 
-	// Job 20 rule: a skip that completes a mission ticks its tab and fills a star of the rank
+	// A skip that completes a mission ticks its tab and fills a star of the rank
 	// bar; after the tab's one-second animation the slot shows its next mission
 	[Fact]
 	public void SkippedMissionTabMovesToTheNextMissionAfterItsAnimation()
@@ -244,7 +244,7 @@ public class PlayTests : GameTest
 		Assert.True(tab.SkipMissionButton.gameObject.activeSelf);
 	}
 
-	// Job 21: the first death offers the free revive, later ones Save me for gems; Tap to skip
+	// The first death offers the free revive, later ones Save me for gems; Tap to skip
 	// ends the run and goes on through the post-run popup to the death menu
 	[Fact]
 	public void ReviveFreeThenWithGemsThenSkipToDeath()
@@ -286,7 +286,7 @@ public class PlayTests : GameTest
 		Assert.Equal(9, GameData.GemsToSpend);
 	}
 
-	// Job 21 rule: at the first death the free revive's countdown, left alone, runs out and ends
+	// At the first death the free revive's countdown, left alone, runs out and ends
 	// the run through the post-run popup
 	[Fact]
 	public void FirstReviveCountdownRunsOutToDeath()
@@ -300,7 +300,7 @@ public class PlayTests : GameTest
 		Assert.False(PlayerData.Revived);
 	}
 
-	// Job 21 rule: the gem price doubles with each revive bought this run (1, 2, 4, then 8);
+	// The gem price doubles with each revive bought this run (1, 2, 4, then 8);
 	// Save me with too few gems does nothing, and the countdown then runs out, after a high score
 	// through the post-run popup to the high-score menu
 	[Fact]
@@ -333,7 +333,7 @@ public class PlayTests : GameTest
 		Assert.Equal(3, GameData.BoughtResurrectionsThisRun);
 	}
 
-	// Job 22: the holiday popup shows the store's price, the tokens of the maximum and the days
+	// The holiday popup shows the store's price, the tokens of the maximum and the days
 	// left until Christmas; Buy logs; Close closes it, and so does buying the bundle
 	[Fact]
 	public void SantaPopupShowsItsOfferAndCloses()

@@ -11,7 +11,7 @@ public class RunTests : GameTest
 	static System.Collections.Generic.List<AudioClip> Sounds => AudioManager.Manager.Sounds.PlayedOneShots;
 	static GameAudioController Clips => GameAudioController.Instance;
 
-	// Job 1: clips pause and resume with the game, follow slow motion and, in the tutorial, its speed
+	// Clips pause and resume with the game, follow slow motion and, in the tutorial, its speed
 	[Fact]
 	public void AnimationSpeedsFollowTheGame()
 	{
@@ -36,7 +36,7 @@ public class RunTests : GameTest
 		Assert.Equal(0.25f, ride.speed);
 	}
 
-	// Job 2: setting up the world loads every tile entry from Resources
+	// Setting up the world loads every tile entry from Resources
 	[Fact]
 	public void StartLoadsEveryTile()
 	{
@@ -47,7 +47,7 @@ public class RunTests : GameTest
 			Assert.Equal(Path.GetFileName(tile.Path), tile.ObjectData.name);
 	}
 
-	// Job 2 rule: a tile whose asset is missing logs one error and stays null; the rest load
+	// A tile whose asset is missing logs one error and stays null; the rest load
 	[Fact]
 	public void MissingTileLogsAndStaysNull()
 	{
@@ -72,7 +72,7 @@ public class RunTests : GameTest
 		Assert.NotNull(Park.LakeEnd.ObjectData);
 	}
 
-	// Job 2 rule: loading the loaded theme keeps its tiles; after UnloadEnvironment they are gone and a load loads again
+	// Loading the loaded theme keeps its tiles; after UnloadEnvironment they are gone and a load loads again
 	[Fact]
 	public void UnloadThenLoadAgain()
 	{
@@ -90,7 +90,7 @@ public class RunTests : GameTest
 		Assert.NotNull(Park.LakeTile.ObjectData);
 	}
 
-	// Job 3: the helper gives the loaded city or park tile for the subtheme and the cell type
+	// The helper gives the loaded city or park tile for the subtheme and the cell type
 	[Fact]
 	public void HelperPicksCityAndParkTiles()
 	{
@@ -109,7 +109,7 @@ public class RunTests : GameTest
 		Assert.Same(Park.Pavement1Bridge.ObjectData, BMXEnvironmentHelper.GetSmallBridge(cell));
 	}
 
-	// Job 4: the scene's buttons play the standard click and the back click
+	// The scene's buttons play the standard click and the back click
 	[Fact]
 	public void ButtonsPlayTheirClicks()
 	{
@@ -120,7 +120,7 @@ public class RunTests : GameTest
 		Assert.Single(Sounds, c => c == Clips.BackUIClick);
 	}
 
-	// Job 4 rule: NONE plays nothing; a disabled button is silent; enabling again gives one click, not two
+	// NONE plays nothing; a disabled button is silent; enabling again gives one click, not two
 	[Fact]
 	public void ButtonSoundNoneAndDisabled()
 	{
@@ -154,7 +154,7 @@ public class RunTests : GameTest
 		}
 	}
 
-	// Job 7: the ring spawns into the cell, spreads and spins, then after 0.5 s pays each active coin into the run
+	// The ring spawns into the cell, spreads and spins, then after 0.5 s pays each active coin into the run
 	[Fact]
 	public void CoinRingSpreadsSpinsAndPays()
 	{
@@ -190,7 +190,7 @@ public class RunTests : GameTest
 		Assert.All(coins, c => Assert.Same(manager.transform, c.transform.parent));
 	}
 
-	// Job 8: coins follow the jump's arc into the cell, marked FromCurve, more at a higher run speed
+	// Coins follow the jump's arc into the cell, marked FromCurve, more at a higher run speed
 	[Fact]
 	public void CoinArcFollowsTheJump()
 	{
@@ -229,7 +229,7 @@ public class RunTests : GameTest
 		return head;
 	}
 
-	// Job 9: helmets hang hidden on the head; one from stock for 30 s, hidden at 0; the mega ramp's is free; the magnet helmet
+	// Helmets hang hidden on the head; one from stock for 30 s, hidden at 0; the mega ramp's is free; the magnet helmet
 	[Fact]
 	public void HelmetSpendsOneForThirtySeconds()
 	{
@@ -266,7 +266,7 @@ public class RunTests : GameTest
 		Assert.Equal(1, GameData.HelmetQuantity);
 	}
 
-	// Job 9 rule: a rider whose helmets were never set up spends none
+	// A rider whose helmets were never set up spends none
 	[Fact]
 	public void HelmetBeforeSetupIsRefused()
 	{
@@ -279,7 +279,7 @@ public class RunTests : GameTest
 		Assert.Equal(2, GameData.HelmetQuantity);
 	}
 
-	// Job 9 rule: with no helmet left ShowHelmet refuses: nothing shown, no sound or mission, the HUD power-up off
+	// With no helmet left ShowHelmet refuses: nothing shown, no sound or mission, the HUD power-up off
 	[Fact]
 	public void NoHelmetLeftIsRefused()
 	{
@@ -293,7 +293,7 @@ public class RunTests : GameTest
 		Assert.DoesNotContain(Clips.HelmetEquip, Sounds);
 	}
 
-	// Job 10: the jetpack loads hidden onto its bone, swaps with the cape and fires both flames
+	// The jetpack loads hidden onto its bone, swaps with the cape and fires both flames
 	[Fact]
 	public void JetpackSwapsWithTheCape()
 	{
@@ -313,7 +313,7 @@ public class RunTests : GameTest
 		Assert.True(rider.Cape.activeSelf);
 	}
 
-	// Job 25: the UI root's manual height is 1133 from Awake
+	// The UI root's manual height is 1133 from Awake
 	[Fact]
 	public void UiRootHeightIs1133()
 	{

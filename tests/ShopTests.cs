@@ -3,7 +3,7 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-	// Job 23: the shop shows the balances, sells consumables and upgrades a powerup level by level
+	// The shop shows the balances, sells consumables and upgrades a powerup level by level
 	// to Max (missions, achievements, analytics), lists the store's in-app rows and asks the store
 	// for them, shows rider packs as BOUGHT or INFO (INFO opens the pack popup), switches tabs,
 	// opens the free coins screen, keeps the banner up while open, and Back pops
@@ -80,7 +80,7 @@ public class ShopTests : GameTest
 		Assert.False(AVAdMobManager.Instance.BannerShowing);
 	}
 
-	// Job 23 rule: a powerup at the top level stays at Max, takes no coins and opens no coin
+	// A powerup at the top level stays at Max, takes no coins and opens no coin
 	// page; an item the coins don't cover opens the coin page and sells nothing
 	[Fact]
 	public void ShopAtTheTopLevelAndWithTooFewCoins()

@@ -2,7 +2,7 @@ using Xunit;
 
 public class StartTests : GameTest
 {
-	// Job 26: the start loads the saved player and shows the main menu; menus stack and pop; the
+	// The start loads the saved player and shows the main menu; menus stack and pop; the
 	// back key goes to the menu on top
 	[Fact]
 	public void StartLoadsThePlayerAndTheMenusStack()
